@@ -1,0 +1,43 @@
+using UnityEngine;
+
+/// <summary>
+/// Alert and Check are static, so every human shares them; the first non-child to crouch stops the
+/// others reacting.
+/// </summary>
+public class Human_Behaviour : MonoBehaviour {
+	
+     public GameObject Target;
+	
+	public static bool Alert;
+	public static bool Check;
+	// Use this for initialization
+	void Start () {
+	Check = true;
+		Invoke ("Call_Alert", 9.5f);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if(Alert == true && Check == true) {
+			if(gameObject.name == "child") {
+				animation.Play("run");
+				transform.Translate (Vector3.forward * Time.deltaTime *5);
+				
+			}else {
+				animation.Play("crouch");
+				animation.wrapMode = WrapMode.Once;
+				Check = false;
+
+			}
+			transform.LookAt (Target.transform.position);
+		
+		}
+		// A human is removed once within 2 units of its target.
+		if(Vector3.Distance(Target.transform.position,gameObject.transform.position)<2)
+			Destroy(gameObject);
+	}
+
+	void Call_Alert () {
+		Alert = true;
+	}
+}

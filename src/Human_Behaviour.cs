@@ -1,15 +1,15 @@
 using UnityEngine;
 
 /// <summary>
-/// Alert and Check are static, so every human shares them; the first non-child to crouch stops the
-/// others reacting.
+/// Alert is static, so the one alert reaches every human; Check is each human's own, so an adult's
+/// crouch plays once.
 /// </summary>
 public class Human_Behaviour : MonoBehaviour {
 	
      public GameObject Target;
 	
 	public static bool Alert;
-	public static bool Check;
+	public bool Check;
 	// Use this for initialization
 	void Start () {
 	Check = true;

@@ -25,6 +25,16 @@ public class LevelTests {
 		Example.Shoot(1, "Head", "Kill");
 	}
 
+	/// <summary>The panel shows after the given seconds, with the level's GUI hidden and time stopped.</summary>
+	static void EndsWith(string panel, float seconds) {
+		Example.Wait(seconds - 0.1f);
+		Assert.False(Shown(panel));
+		Example.Wait(0.2f);
+		Assert.True(Shown(panel));
+		Assert.False(Shown("GUI") || Shown("RadarImg") || Shown("Player") || Shown("Pause"));
+		Assert.Equal(0, Time.timeScale);
+	}
+
 	[Fact]
 	public void L1_LevelSpawnsOneAnimalMoreThanItsNumberEachAfterItsPet() {
 		var game = Level(1);
@@ -90,12 +100,7 @@ public class LevelTests {
 			return Clip(game.Pets[2]) == "death";
 		});
 		Assert.True(goatAnswered);
-		Example.Wait(1.4f);
-		Assert.False(Shown("GameOverGUI"));
-		Example.Wait(0.2f);
-		Assert.True(Shown("GameOverGUI"));
-		Assert.False(Shown("GUI") || Shown("RadarImg") || Shown("Player") || Shown("Pause"));
-		Assert.Equal(0, Time.timeScale);
+		EndsWith("GameOverGUI", 1.5f);
 		Assert.Equal(ads + 1, AndroidAdMobBannerInterstitial.Shown);
 	}
 
@@ -155,12 +160,7 @@ public class LevelTests {
 		KillLevelOne();
 		Assert.Equal(2, PlayerPrefs.GetInt("Levelno"));
 		Assert.Equal(ads + 1, AndroidAdMobBannerInterstitial.Shown);
-		Example.Wait(2.9f);
-		Assert.False(Shown("GameCompleteGUI"));
-		Example.Wait(0.2f);
-		Assert.True(Shown("GameCompleteGUI"));
-		Assert.False(Shown("GUI") || Shown("RadarImg") || Shown("Player") || Shown("Pause"));
-		Assert.Equal(0, Time.timeScale);
+		EndsWith("GameCompleteGUI", 3);
 		Restart();
 		Assert.Equal(2, PlayerPrefs.GetInt("Levelno"));
 	}

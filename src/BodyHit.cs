@@ -11,7 +11,7 @@ public class BodyHit : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-	// Two Damage calls drop Health to 1; the third hit starts the death.
+	// The first Damage call drops Health to 1; the second hit starts the death.
 	Health = 2;
 		GameManager = GameObject.Find("GameManager");
 	}
@@ -47,6 +47,7 @@ public class BodyHit : MonoBehaviour {
 			   
 				
 				transform.root.GetComponent <Animal_Attack>().Dead = true;
+				transform.root.GetComponent<Animal_Attack>().PetCheck =true;
 				transform.root.GetComponent<NavMeshAgent>().enabled = false;
 				Invoke ("Die", 3.5f);
 				// Disabling the collider stops further hits from scheduling Die again during the

@@ -39,6 +39,9 @@ public class HeadShot : MonoBehaviour {
 
 	public void Kill() {
 		print("Head");
+		// A dying animal takes no more hits, so each kill counts once.
+		if(transform.root.GetComponent<Animal_Attack>().Dead == true)
+			return;
 		transform.root.animation.wrapMode = WrapMode.Once;
 		
 		if(transform.root.gameObject.name == "BEAR(Clone)") {
@@ -50,6 +53,7 @@ public class HeadShot : MonoBehaviour {
 		
 		
 		transform.root.GetComponent<Animal_Attack>().Dead = true;
+		transform.root.GetComponent<Animal_Attack>().PetCheck =true;
 		transform.root.GetComponent<NavMeshAgent>().enabled = false;
 		// Counted here, not in Die, so GameComplete sees the kill immediately.
 		GameManager.GetComponent<GameMAnager>().Killed ++;

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Alert is static, so the one alert reaches every human; Check is each human's own, so an adult's
-/// crouch plays once.
+/// Alert is static, so the one alert reaches every human; each level starts without it. Check is each
+/// human's own, so an adult's crouch plays once.
 /// </summary>
 public class Human_Behaviour : MonoBehaviour {
 	
@@ -13,6 +13,7 @@ public class Human_Behaviour : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	Check = true;
+		Alert = false;
 		Invoke ("Call_Alert", 9.5f);
 	}
 	

@@ -29,6 +29,9 @@ public class MainMenu : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
+		// Sound is static and the icons are not, so they are set from it whenever the menu loads.
+		SoundOn.SetActive(Sound);
+		SoundOff.SetActive(!Sound);
 		// GetInt returns 0 when the key was never saved, so a first launch starts progress at
 		// level 1. Every later check treats "Levelno" as the highest level reached.
 		if(PlayerPrefs.GetInt("Levelno")==0)
@@ -101,11 +104,13 @@ public class MainMenu : MonoBehaviour {
 		{
 			Sound = false;
 			SoundOn.SetActive(false);
+			SoundOff.SetActive(true);
 		}
 		else if(Sound == false)
 		{
 			Sound = true;
 			SoundOn.SetActive(true);
+			SoundOff.SetActive(false);
 		}
 	}
 	public void RateUs_Btn()

@@ -109,12 +109,15 @@ public class LevelTests {
 		var game = Level(1);
 		var animal = Example.Animals()[0];
 		Until(() => Clip(animal) != null);
+		// Shot 3 s into the attack: the pet's death would come before the kill counts.
+		Example.Wait(3);
 		Example.Shoot(1, "Body", "Damage");
 		Assert.Equal(Attack[animal.name], Clip(animal));
 		Example.Shoot(1, "Body", "Damage");
 		Assert.Equal(Death(animal), Clip(animal));
 		Assert.False(animal.GetComponent<NavMeshAgent>().enabled || Open("Body"));
 		Assert.Contains("Missed", Printed(() => Example.Shoot(1, "Body", "Damage")));
+		Example.Shoot(1, "Head", "Kill");
 		Example.Wait(3.4f);
 		Assert.Equal(0, game.Killed);
 		Example.Wait(0.2f);
@@ -131,8 +134,10 @@ public class LevelTests {
 		var game = Level(1);
 		var animal = Example.Animals()[0];
 		Until(() => Clip(animal) != null);
+		Example.Wait(3);
 		Example.Shoot(1, "Head", "Kill");
 		Assert.Equal(Death(animal), Clip(animal));
+		Example.Shoot(1, "Head", "Kill");
 		Assert.Equal("Beasts Killed : 1", Find("BeastKilled").GetComponent<UILabel>().text);
 		Example.Wait(3.4f);
 		Assert.True(animal != null);

@@ -17,7 +17,6 @@ static class Play {
 		// What a new process starts with: the engine's time scale and the game's statics.
 		Time.timeScale = 1;
 		MainMenu.Sound = true;
-		Human_Behaviour.Alert = false;
 		Example.Boot(Prefs);
 		if (levelno > 0) PlayerPrefs.SetInt("Levelno", levelno);
 		Engine.Step();

@@ -36,7 +36,7 @@ public class LevelTests {
 	}
 
 	[Fact]
-	public void L1_LevelSpawnsOneAnimalMoreThanItsNumberEachAfterItsPet() {
+	public void LevelSpawnsOneAnimalMoreThanItsNumberEachAfterItsPet() {
 		var game = Level(1);
 		Assert.Equal("Level : 1", Find("Levelno").GetComponent<UILabel>().text);
 		Assert.Equal("Beasts Killed : 0", Find("BeastKilled").GetComponent<UILabel>().text);
@@ -72,7 +72,7 @@ public class LevelTests {
 	}
 
 	[Fact]
-	public void L2_AnimalAttacksItsPetWhichDiesSixSecondsLater() {
+	public void AnimalAttacksItsPetWhichDiesSixSecondsLater() {
 		var game = Level(1);
 		var animal = Example.Animals()[0];
 		var pet = game.Pets[0];
@@ -91,7 +91,7 @@ public class LevelTests {
 	}
 
 	[Fact]
-	public void L3_ThirdPetDeathEndsTheGame() {
+	public void ThirdPetDeathEndsTheGame() {
 		var game = Level(2);
 		var ads = AndroidAdMobBannerInterstitial.Shown;
 		var goatAnswered = false;
@@ -105,7 +105,7 @@ public class LevelTests {
 	}
 
 	[Fact]
-	public void L4_SecondBodyShotKillsOnceAndCallsOffThePetsDeath() {
+	public void SecondBodyShotKillsOnceAndCallsOffThePetsDeath() {
 		var game = Level(1);
 		var animal = Example.Animals()[0];
 		Until(() => Clip(animal) != null);
@@ -130,7 +130,7 @@ public class LevelTests {
 	}
 
 	[Fact]
-	public void L5_HeadShotCountsAtOnceThenTheAnimalGoes() {
+	public void HeadShotCountsAtOnceThenTheAnimalGoes() {
 		var game = Level(1);
 		var animal = Example.Animals()[0];
 		Until(() => Clip(animal) != null);
@@ -159,7 +159,7 @@ public class LevelTests {
 	}
 
 	[Fact]
-	public void L6_LastKillCompletesTheLevelAndUnlocksTheNext() {
+	public void LastKillCompletesTheLevelAndUnlocksTheNext() {
 		var game = Level(1);
 		var ads = AndroidAdMobBannerInterstitial.Shown;
 		KillLevelOne();
@@ -181,7 +181,7 @@ public class LevelTests {
 	}
 
 	[Fact]
-	public void L7_ChildRunsToItsTargetAndBothAdultsCrouch() {
+	public void ChildRunsToItsTargetAndBothAdultsCrouch() {
 		Level(1);
 		var child = Find("child");
 		Example.Wait(9.4f);

@@ -6,7 +6,7 @@ using static Play;
 public class MenuTests {
 
 	[Fact]
-	public void M1_FirstLaunchSavesLevelOneWithTheLaterMissionsLocked() {
+	public void FirstLaunchSavesLevelOneWithTheLaterMissionsLocked() {
 		Menu();
 		Example.Click("Play_Btn");
 		Assert.Equal(1, PlayerPrefs.GetInt("Levelno"));
@@ -28,7 +28,7 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void M2_IntroKillsTheManThenTheElephantWalksOff() {
+	public void IntroKillsTheManThenTheElephantWalksOff() {
 		Menu();
 		GameObject elephant = Find("Elephant"), man = Find("Man");
 		Example.Wait(1.9f);
@@ -54,7 +54,7 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void M3_PlayShowsTheMissionsAndRemovesTheElephant() {
+	public void PlayShowsTheMissionsAndRemovesTheElephant() {
 		Menu();
 		var elephant = Find("Elephant");
 		Example.Click("Play_Btn");
@@ -64,7 +64,7 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void M4_SoundTogglesWithItsIcon() {
+	public void SoundTogglesWithItsIcon() {
 		Menu();
 		Example.Click("Sound_Btn");
 		Assert.False(MainMenu.Sound || Shown("SoundOn"));
@@ -73,14 +73,14 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void M5_RateAndMoreGamesOpenTheStorePages() {
+	public void RateAndMoreGamesOpenTheStorePages() {
 		Menu();
 		Assert.Contains("Opening https://play.google.com/store/apps/details?id=", Printed(() => Example.Click("RateUs_Btn")));
 		Assert.Contains("Opening https://play.google.com/store/apps/developer?id=", Printed(() => Example.Click("MoreGames_Btn")));
 	}
 
 	[Fact]
-	public void M6_ExitPromptGoesBackOrQuits() {
+	public void ExitPromptGoesBackOrQuits() {
 		Menu();
 		var ads = AndroidAdMobBannerInterstitial.Shown;
 		Example.Click("Exit_Btn");
@@ -96,7 +96,7 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void M7_MissionShowsItsLevelsLockedBeyondProgress() {
+	public void MissionShowsItsLevelsLockedBeyondProgress() {
 		Menu(3);
 		Example.Click("Play_Btn");
 		Example.Click("Mission1_Btn");
@@ -130,7 +130,7 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void M8_LevelButtonSavesTheLevelAndLoadsIt() {
+	public void LevelButtonSavesTheLevelAndLoadsIt() {
 		Menu(25);
 		Example.Click("Play_Btn");
 		Example.Click("Mission2_Btn");
@@ -165,7 +165,7 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void M9_BackGoesOneStep() {
+	public void BackGoesOneStep() {
 		Menu();
 		Example.Click("Play_Btn");
 		Example.Click("Back_Mission");

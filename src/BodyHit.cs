@@ -22,7 +22,6 @@ public class BodyHit : MonoBehaviour {
 	}
 	//Function to destroy the game object
 	void Die() {
-		transform.root.GetComponent<Animal_Attack>().PetCheck =true;
 		// Check keeps a repeated Die call from counting the same kill twice.
 		if(Check == true) {
 		GameManager.GetComponent<GameMAnager>().Killed += 1;

@@ -19,7 +19,6 @@ public class HeadShot : MonoBehaviour {
 	}
 
 	void Die() {
-		transform.root.GetComponent<Animal_Attack>().PetCheck =true;
 		// If the pet was already killed its object is destroyed along with the attacker; otherwise
 		// it returns to idle.
 		if(transform.root.GetComponent<Animal_Attack>().PetDied == true) {
